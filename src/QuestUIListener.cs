@@ -714,6 +714,7 @@ public class QuestUIListener : MonoBehaviour
 
         ratCount = 0;
         hareCount = 0;
+        anacondaCount = 0;
         wildCatCount = 0;
         foxCount = 0;
         deerCount = 0;

@@ -11,9 +11,11 @@ public class StoreMenuListener : MonoBehaviour {
 	private GameObject coinsLabel;
 	private GameObject PurchasePanel;
 	void Start () {
-		// The remove-ads offer is hidden when ads were already removed.
+		// The remove-ads offer is kept while it shows, as FindWithTag finds no hidden object; a button
+		// whose Start runs after another has hidden it finds none. It is hidden when ads were already removed.
+		PurchasePanel = GameObject.FindWithTag("sprite_PurchaseAddRemove");
 		if(UserPrefs.isIgnoreAds)
-			GameObject.FindWithTag("sprite_PurchaseAddRemove").SetActive(false);
+			PurchasePanel?.SetActive(false);
 
         coinsLabel = GameObject.FindWithTag("lbl_CoinsStoreMenu");
         coinsLabel.GetComponent<Text>().text = UserPrefs.totalCoins.ToString();
@@ -123,7 +125,7 @@ public class StoreMenuListener : MonoBehaviour {
     public void UpdateCoins()
     {
         if (UserPrefs.isIgnoreAds)
-            GameObject.FindWithTag("sprite_PurchaseAddRemove").SetActive(false);
+            PurchasePanel?.SetActive(false);
         coinsLabel.GetComponent<Text>().text = UserPrefs.totalCoins.ToString();
 
     }
