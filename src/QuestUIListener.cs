@@ -676,8 +676,8 @@ public class QuestUIListener : MonoBehaviour
     void ShowDescriptionPanel()
     {
         questDetail.GetComponent<Animator>().SetBool("goHide", false);
-        // Each call schedules its own hide, so if several calls come within five seconds, the
-        // earliest one's timer hides the popup early.
+        // A hide still pending from an earlier call is dropped, so the popup stays five seconds.
+        CancelInvoke("HideDescriptionPanel");
         Invoke("HideDescriptionPanel", 5.0f);
     }
     void HideDescriptionPanel()

@@ -77,6 +77,11 @@ namespace UnityEngine
             Engine.invokes.Add((this, methodName, Engine.time + time));
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(call => call.script == this && call.method == methodName);
+        }
+
         internal void Call(string methodName, params object[] args)
         {
             GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
