@@ -108,8 +108,8 @@ public class QuestUIListener : MonoBehaviour
         isBlink = false;
         fadeHealth = false;
         stopBlink = false;
-        //retreive sprite textures
-        getspritetextures();
+        //set sprite names
+        setSpriteNames();
         // The quest is loaded before currentQuest is read below for the labels and the switch.
         GameObject.FindWithTag("Manager").GetComponent<ExperienceManager>().loadQuest();
         panel_1 = image_1.GetComponent<CanvasGroup>();
@@ -146,11 +146,10 @@ public class QuestUIListener : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite the name, this only assigns the sprite names used as GetSprite keys; some differ
-    /// from the field name (hare uses "rabbit", rat uses "mouse", wildcat uses "cat", rhino is
-    /// capitalised).
+    /// Assigns the sprite names used as GetSprite keys; some differ from the field name (hare uses
+    /// "rabbit", rat uses "mouse", wildcat uses "cat", rhino is capitalised).
     /// </summary>
-    private void getspritetextures()
+    private void setSpriteNames()
     {
         lion = "lion";
         lioness = "lioness";
