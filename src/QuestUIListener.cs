@@ -91,9 +91,9 @@ public class QuestUIListener : MonoBehaviour
     public int carrionCount = 0;
     public int beehiveCount = 0;
 
-    //headerLobel animation
+    //quest panel blink
     private bool isBlink = false;
-    private bool fadeHealth = false;
+    private bool fadePanel = false;
     private bool stopBlink = false;
 
     //local script refferer
@@ -106,7 +106,7 @@ public class QuestUIListener : MonoBehaviour
         // every sprite through it, so this must run before that call.
         references = GameObject.FindWithTag("Referrer").GetComponent<ReferenceScript>();
         isBlink = false;
-        fadeHealth = false;
+        fadePanel = false;
         stopBlink = false;
         //set sprite names
         setSpriteNames();
@@ -185,28 +185,28 @@ public class QuestUIListener : MonoBehaviour
                 stopBlink = true;
             }
 
-            //Fading Health
-            if (!fadeHealth)
+            //Fading the panel
+            if (!fadePanel)
             {
                 GetComponent<CanvasGroup>().alpha = 0.5f;
-                // fadeHealth stays true through the dim half second and the bright half second; it
-                // is cleared only by SetFadeHealth, which gives a one-second cycle.
-                fadeHealth = true;
-                // Let the health fade color stay for half second
-                Invoke("ResetFadeHealth", 0.5f);
+                // fadePanel stays true through the dim half second and the bright half second; it
+                // is cleared only by SetFadePanel, which gives a one-second cycle.
+                fadePanel = true;
+                // Let the panel stay faded for half a second
+                Invoke("ResetFadePanel", 0.5f);
             }
         }
     }
 
-    void ResetFadeHealth()
+    void ResetFadePanel()
     {
         GetComponent<CanvasGroup>().alpha = 1.0f;
-        Invoke("SetFadeHealth", 0.5f);
+        Invoke("SetFadePanel", 0.5f);
     }
 
-    void SetFadeHealth()
+    void SetFadePanel()
     {
-        fadeHealth = false;
+        fadePanel = false;
     }
     void StopBlinking()
     {
