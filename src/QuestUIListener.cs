@@ -135,13 +135,11 @@ public class QuestUIListener : MonoBehaviour
         qdlbl_questNumber.GetComponent<Text>().text = "Quest: " + quest + " / " + Constants.totalQuests;
 
         //set reward label component
-        int reward1 = 10 * (ExperienceManager.currentQuest + 1);
-        Text lbl_reward1 = lbl_reward.GetComponent<Text>();
-        lbl_reward1.text = "Reward:  " + reward1 + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)).ToString() + " coins";
+        int reward = 10 * (ExperienceManager.currentQuest + 1);
+        lbl_reward.GetComponent<Text>().text = "Reward:  " + reward + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)) + " coins";
 
         //set quest detial label componenet
-        Text qdlbl_reward1 = qdlbl_reward.GetComponent<Text>();
-        qdlbl_reward1.text = "Reward:  " + reward1 + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)).ToString() + " coins";
+        qdlbl_reward.GetComponent<Text>().text = "Reward:  " + reward + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)) + " coins";
         setUIComponents();
     }
 
@@ -701,10 +699,9 @@ public class QuestUIListener : MonoBehaviour
     {
         //set Detail panel first
         //set reward label component
-        int reward1 = 10 * (ExperienceManager.currentQuest + 1);
-        Text lbl_reward1 = lbl_reward.GetComponent<Text>();
-        lbl_reward1.text = "Reward:  " + reward1 + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)).ToString() + " coins";
-        qdlbl_reward.GetComponent<Text>().text = "Reward:  " + reward1 + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)).ToString() + " coins";
+        int reward = 10 * (ExperienceManager.currentQuest + 1);
+        lbl_reward.GetComponent<Text>().text = "Reward:  " + reward + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)) + " coins";
+        qdlbl_reward.GetComponent<Text>().text = "Reward:  " + reward + " XP " + "\nCoins:  " + (25 + (25 * ExperienceManager.currentQuest)) + " coins";
 
         int quest = ExperienceManager.currentQuest + 1;
         //set quest number here
