@@ -9,8 +9,8 @@ public class TotorialListener : MonoBehaviour
     {
         // The challenge time is the level's time limit minus 20 seconds. Episode and level are
         // one-based, so 0 would index out of range. For a 120-second level the dialog shows 100.
-        string level = (Constants.timePerLevel[UserPrefs.currentEpisode - 1, UserPrefs.currentLevel - 1] - 20f).ToString();
-        challengeText.GetComponent<Text>().text = "Complete this levele in " + level + " seconds without any fault to earn bonus points.";
+        string seconds = (Constants.timePerLevel[UserPrefs.currentEpisode - 1, UserPrefs.currentLevel - 1] - 20f).ToString();
+        challengeText.GetComponent<Text>().text = "Complete this levele in " + seconds + " seconds without any fault to earn bonus points.";
     }
 
     // Update is called once per frame
